@@ -4,6 +4,13 @@ using System.Collections;
 [System.Serializable]
 public partial class MouseOrbit : MonoBehaviour
 {
+	public float distance;
+	public float xSpeed;
+	public float ySpeed;
+	public int yMinLimit;
+	public int yMaxLimit;
+	public GameObject ga;
+	public GameObject ga2;
 
 	public MouseOrbit()
 	{

@@ -232,8 +232,8 @@ public class mJsonPhrase
                 Dictionary<string, object> mDic = (Dictionary<string, object>)lists[i];
                 List<string> kyalist = new List<string>(mDic.Keys);
                 int rd = UnityEngine.Random.Range(0, kyalist.Count);
-                // Dictionary.Add throws if two objects yield the same randomly chosen key.
-                retnDic.Add(kyalist[rd], (string)mDic[kyalist[rd]]);
+                // When two objects yield the same randomly chosen key, the later pick replaces the earlier one.
+                retnDic[kyalist[rd]] = (string)mDic[kyalist[rd]];
             }
             return retnDic;
         }
