@@ -69,7 +69,7 @@ namespace UnityEngine
     {
         public static int Min(int a, int b)
         {
-            return a < b ? a : b;
+            return System.Math.Min(a, b);
         }
     }
 }
