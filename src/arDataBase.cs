@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Color = UnityEngine.Color;
 using UnityEngine;
 using SimpleSQL;
 

@@ -50,10 +50,6 @@ namespace UnityEngine
         }
     }
 
-    public struct Color
-    {
-    }
-
     public static class Random
     {
         /// <summary>
