@@ -25,13 +25,13 @@ public class mJsonPhrase
             content = (string)mdic["content"],
 
             havelinkstring = (string)mdic["havelink"],
-            havelink = ((string)mdic["havelink"] == "1" ? true : false),
+            havelink = (string)mdic["havelink"] == "1",
             link = (string)mdic["link"],
 
-            havepic = ((string)mdic["havepic"] == "1" ? true : false),
+            havepic = (string)mdic["havepic"] == "1",
             piclink = (string)mdic["piclink"],
 
-            ifstay = ((string)mdic["ifstay"] == "1" ? true : false),
+            ifstay = (string)mdic["ifstay"] == "1",
             lasttime = float.Parse((string)mdic["lasttime"])
         };
     }
@@ -70,10 +70,9 @@ public class mJsonPhrase
         List<ararm> aralist = new List<ararm>();
         for (int i = 0; i < araobjs.Count; i++)
         {
-            ARSource mARSource = new ARSource();
             // Each element is serialized back to text so the string-based ARSource parser can be
             // reused, including its location handling.
-            mARSource = PhraseJsonToARSource(Json.Serialize(araobjs[i]));
+            ARSource mARSource = PhraseJsonToARSource(Json.Serialize(araobjs[i]));
             ararm NewAra = new ararm
             {
                 cindex = int.Parse(mARSource.index),
@@ -98,12 +97,12 @@ public class mJsonPhrase
         {
             nowversion = float.Parse((string)mdic["nowversion"]),
             url = (string)mdic["url"],
-            enabled = ((string)mdic["enabled"] == "1" ? true : false),
+            enabled = (string)mdic["enabled"] == "1",
             randomrate = int.Parse((string)mdic["randomrate"]),
             messagetime = float.Parse((string)mdic["messagetime"]),
-            StartM = ((string)mdic["StartM"] == "1" ? true : false),
+            StartM = (string)mdic["StartM"] == "1",
             Minfo = (string)mdic["Minfo"],
-            StartA = ((string)mdic["StartA"] == "1" ? true : false),
+            StartA = (string)mdic["StartA"] == "1",
             Atable = (string)mdic["Atable"],
             Aname = (string)mdic["Aname"]
         };
@@ -330,7 +329,7 @@ public class MessageObj
 
         // Only the exact string "0" means no link. Any other value, including an empty string,
         // sets HaveLink and keeps meslink.
-        if (HavelinkString == "0" && HavelinkString.Length < 8)
+        if (HavelinkString == "0")
         {
             HaveLink = false;
             messageLink = null;
