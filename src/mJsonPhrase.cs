@@ -45,18 +45,18 @@ public class mJsonPhrase
         List<arindex> arindexes = new List<arindex>();
         for (int i = 0; i < indexObjs.Count; i++)
         {
-            arindex indexes = new arindex();
+            arindex marindex = new arindex();
             Dictionary<string, object> mdic = (Dictionary<string, object>)indexObjs[i];
-            indexes.cdex = int.Parse((string)mdic["dex"]);
-            indexes.cindexname = (string)mdic["name"];
-            indexes.chash = (string)mdic["hash"];
-            indexes.cloadkind = (string)mdic["loadkind"];
-            indexes.carmindex = (string)mdic["mcontent"];
+            marindex.cdex = int.Parse((string)mdic["dex"]);
+            marindex.cindexname = (string)mdic["name"];
+            marindex.chash = (string)mdic["hash"];
+            marindex.cloadkind = (string)mdic["loadkind"];
+            marindex.carmindex = (string)mdic["mcontent"];
             // Stored as the raw string; this parser does not interpret it.
-            indexes.cignor = (string)mdic["ignor"]; //判断不再加载
-            indexes.csearch = (string)mdic["search"];
-            indexes.cicopath = (string)mdic["icopath"];
-            arindexes.Add(indexes);
+            marindex.cignor = (string)mdic["ignor"]; //判断不再加载
+            marindex.csearch = (string)mdic["search"];
+            marindex.cicopath = (string)mdic["icopath"];
+            arindexes.Add(marindex);
         }
         return arindexes;
     }
@@ -114,13 +114,13 @@ public class mJsonPhrase
     /// </summary>
     public TrasformLocate PhraseJsonToTrasformLocate(string js)
     {
-        List<object> mdic = Json.Deserialize(js) as List<object>;
+        List<object> mlist = Json.Deserialize(js) as List<object>;
         return
         new TrasformLocate
         {
-            t = new Vector3(float.Parse((string)((List<object>)mdic[0])[0]), float.Parse((string)((List<object>)mdic[0])[1]), float.Parse((string)((List<object>)mdic[0])[2])),
-            r = new Vector3(float.Parse((string)((List<object>)mdic[1])[0]), float.Parse((string)((List<object>)mdic[1])[1]), float.Parse((string)((List<object>)mdic[1])[2])),
-            s = new Vector3(float.Parse((string)((List<object>)mdic[2])[0]), float.Parse((string)((List<object>)mdic[2])[1]), float.Parse((string)((List<object>)mdic[2])[2]))
+            t = new Vector3(float.Parse((string)((List<object>)mlist[0])[0]), float.Parse((string)((List<object>)mlist[0])[1]), float.Parse((string)((List<object>)mlist[0])[2])),
+            r = new Vector3(float.Parse((string)((List<object>)mlist[1])[0]), float.Parse((string)((List<object>)mlist[1])[1]), float.Parse((string)((List<object>)mlist[1])[2])),
+            s = new Vector3(float.Parse((string)((List<object>)mlist[2])[0]), float.Parse((string)((List<object>)mlist[2])[1]), float.Parse((string)((List<object>)mlist[2])[2]))
         };
     }
     /// <summary>
@@ -199,9 +199,9 @@ public class mJsonPhrase
         {
             // Everything after the leading c's must be an int. For example, "c3" on
             // ["x","y","z","w"] yields 3 distinct items, and on ["x","y"] yields 2.
-            int mInt = int.Parse(kind.TrimStart('c'));
+            int maxCount = int.Parse(kind.TrimStart('c'));
             List<object> mlist = (List<object>)lists[UnityEngine.Random.Range(0, lists.Count)];
-            int takeCount = Mathf.Min(mInt, mlist.Count);
+            int takeCount = Mathf.Min(maxCount, mlist.Count);
             for (int i = 0; i < takeCount; i++)
             {
                 int rd = UnityEngine.Random.Range(0, mlist.Count);
@@ -229,35 +229,35 @@ public class mJsonPhrase
             for (int i = 0; i < lists.Count; i++)
             {
                 Dictionary<string, object> mDic = (Dictionary<string, object>)lists[i];
-                List<string> kyalist = new List<string>(mDic.Keys);
-                int rd = UnityEngine.Random.Range(0, kyalist.Count);
+                List<string> keylist = new List<string>(mDic.Keys);
+                int rd = UnityEngine.Random.Range(0, keylist.Count);
                 // When two objects yield the same randomly chosen key, the later pick replaces the earlier one.
-                retnDic[kyalist[rd]] = (string)mDic[kyalist[rd]];
+                retnDic[keylist[rd]] = (string)mDic[keylist[rd]];
             }
             return retnDic;
         }
         else if (kind == "b")
         {
             Dictionary<string, object> mDic = (Dictionary<string, object>)lists[UnityEngine.Random.Range(0, lists.Count)];
-            List<string> kyalist = new List<string>(mDic.Keys);
+            List<string> keylist = new List<string>(mDic.Keys);
             for (int i = 0; i < mDic.Count; i++)
             {
-                retnDic.Add(kyalist[i], (string)mDic[kyalist[i]]);
+                retnDic.Add(keylist[i], (string)mDic[keylist[i]]);
             }
             return retnDic;
         }
         else if (kind.Substring(0, 1) == "c")
         {
-            int mInt = int.Parse(kind.TrimStart('c'));
+            int maxCount = int.Parse(kind.TrimStart('c'));
             Dictionary<string, object> mDic = (Dictionary<string, object>)lists[UnityEngine.Random.Range(0, lists.Count)];
-            List<string> kyalist = new List<string>(mDic.Keys);
-            int takeCount = Mathf.Min(mInt, kyalist.Count);
+            List<string> keylist = new List<string>(mDic.Keys);
+            int takeCount = Mathf.Min(maxCount, keylist.Count);
             for (int i = 0; i < takeCount; i++)
             {
-                int rd = UnityEngine.Random.Range(0, kyalist.Count);
+                int rd = UnityEngine.Random.Range(0, keylist.Count);
                 // Removing the key keeps later picks distinct, so Add never sees a repeat here.
-                retnDic.Add(kyalist[rd], (string)mDic[kyalist[rd]]);
-                kyalist.RemoveAt(rd);
+                retnDic.Add(keylist[rd], (string)mDic[keylist[rd]]);
+                keylist.RemoveAt(rd);
             }
             return retnDic;
         }
